@@ -123,7 +123,7 @@ public static class Player {
 		taxi.AddComponent<Collider2D> ();
 		var orang = Make ("orang");
 		orang.AddComponent<People> ();
-		Object.Destroy (orang);
+		Object.Destroy (orang); // a prefab: kept out of the scene
 		var people = Make ("people").AddComponent<spawnPeople> ();
 		people.orang = orang;
 		people.Car = taxi;
@@ -191,10 +191,11 @@ public static class Player {
 		for (int i = 1; i <= 2; i++) {
 			var car = Make ("car" + i, 2 * i);
 			car.AddComponent<SpriteRenderer> ();
-			cars.Add (car.AddComponent<buyingCar> ());
-			cars[i - 1].index = i;
-			cars[i - 1].kotak = Make ("kotak" + i, 2 * i);
-			cars[i - 1].nomoney = nomoney;
+			var buying = car.AddComponent<buyingCar> ();
+			buying.index = i;
+			buying.kotak = Make ("kotak" + i, 2 * i);
+			buying.nomoney = nomoney;
+			cars.Add (buying);
 		}
 		var money = Text<scoreController> ("money");
 		Make ("back").AddComponent<sceneButton> ().scene = 1;
