@@ -38,7 +38,7 @@ public static class Player {
 	}
 
 	public static void Load (int index) {
-		foreach (var o in Object.FindObjectsOfType<GameObject> ())
+		foreach (var o in Object.FindObjectsOfType<GameObject> (true))
 			Object.Destroy (o);
 		started.Clear ();
 		Time.deltaTime = 0.1f;

@@ -27,9 +27,9 @@ namespace UnityEngine {
 				GameObject.scene.Remove (o);
 		}
 
-		// The active objects of the scene and their components that are of type T.
-		public static T[] FindObjectsOfType<T> () where T : Object {
-			return GameObject.scene.Where (o => o.activeSelf).SelectMany (o => o.components.Prepend<Object> (o)).OfType<T> ().ToArray ();
+		// The objects of the scene, active ones unless asked for all, and their components that are of type T.
+		public static T[] FindObjectsOfType<T> (bool includeInactive = false) where T : Object {
+			return GameObject.scene.Where (o => includeInactive || o.activeSelf).SelectMany (o => o.components.Prepend<Object> (o)).OfType<T> ().ToArray ();
 		}
 	}
 
