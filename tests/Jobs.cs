@@ -106,12 +106,13 @@ public class Jobs {
 		var output = new System.IO.StringWriter ();
 		System.Console.SetOut (output);
 		PlayerPrefs.SetInt ("mobil", 2);
+		PlayerPrefs.SetInt ("score", 1);
 		Player.Load (2);
 		Assert.Contains ("Advertisement.Show", output.ToString ());
 		Assert.Contains ("Analytics.Transaction", output.ToString ());
 		Assert.Same (Get<carController> ("taxi").mobil[2], Get<SpriteRenderer> ("taxi").sprite);
 		Player.Click ("up", 36);
-		Assert.Equal (4000, PlayerPrefs.GetInt ("score"));
+		Assert.Equal (4001, PlayerPrefs.GetInt ("score"));
 		Assert.False (Get<spawnPeople> ("people").abroad);
 		Assert.NotNull (GameObject.Find ("orang(Clone)"));
 	}

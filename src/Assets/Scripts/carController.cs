@@ -31,7 +31,7 @@ public class carController : MonoBehaviour {
 		GetComponent<SpriteRenderer> ().sprite = mobil [PlayerPrefs.GetInt("mobil")];
 		if (check ()) 
 		{
-			score = score + 4000;
+			score = PlayerPrefs.GetInt ("score") + 4000;
 			PlayerPrefs.SetInt ("score", score);
 			peopleScript.abroad = false;
 
