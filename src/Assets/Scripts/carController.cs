@@ -20,7 +20,7 @@ public class carController : MonoBehaviour {
 		Advertisement.Show ();
 		score = 0;
 		destpoint = Random.Range (0, 3);
-		destnow = new Vector3 ((float)dest [destpoint].x, (float)dest [destpoint].y, 0f);
+		destnow = new Vector3 (dest [destpoint].x, dest [destpoint].y, 0f);
 		peopleScript = person.GetComponent<spawnPeople> ();
 		gearScript = gears.GetComponent<gearController> ();
 		Analytics.Transaction ("12345abcde", 0.99m, "USD", null, null);
@@ -43,7 +43,7 @@ public class carController : MonoBehaviour {
 			if (Mathf.Abs (Car.transform.position.x - destnow.x) < 2) {
 				if (Mathf.Abs (Car.transform.position.y - destnow.y) < 1) {
 					destpoint = Random.Range (0, 3);
-					destnow = new Vector3 ((float)dest [destpoint].x, (float)dest [destpoint].y, 0f);
+					destnow = new Vector3 (dest [destpoint].x, dest [destpoint].y, 0f);
 					return true;
 				}
 			}
