@@ -20,9 +20,7 @@ public class carColliderController : MonoBehaviour {
 	void OnCollisionStay2D(Collision2D coll){
 		if (coll.gameObject.tag == "mobil") 
 		{
-			int score = PlayerPrefs.GetInt ("score");
-			score = score - 1;
-			PlayerPrefs.SetInt ("score", score);
+			PlayerPrefs.SetInt ("score", PlayerPrefs.GetInt ("score") - 1);
 
 		}
 	}
