@@ -5,8 +5,8 @@ public class upButton : MonoBehaviour {
 	public GameObject car;
 	public float speed;
 	private int diceklik;
-	private float x;
-	private float r;
+	private float angle;
+	private float heading;
 	private float y;
 	public bool dicekelik;
 	public GameObject gears;
@@ -19,7 +19,7 @@ public class upButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		r = car.transform.rotation.eulerAngles.z;
+		heading = car.transform.rotation.eulerAngles.z;
 		if (diceklik == 1) {
 			if (car_gyro.gyroo == 1) {
 				car.transform.Rotate (0, 0, -Input.gyro.rotationRateUnbiased.z);
@@ -31,18 +31,18 @@ public class upButton : MonoBehaviour {
 				car.transform.Rotate (0, 0, -Input.gyro.rotationRateUnbiased.x);
 			}
 			dicekelik = true;
-			x= r-90;
-			x %= 360;
-			if(x<0){
-				x+=360;
+			angle= heading-90;
+			angle %= 360;
+			if(angle<0){
+				angle+=360;
 			}
-			x= Mathf.PI*x/180;
+			angle= Mathf.PI*angle/180;
 			if(gearScript.gear==false){
-				car.transform.position = new Vector3 (car.transform.position.x + (Mathf.Cos (x) * speed), 
-													car.transform.position.y + (Mathf.Sin (x) * speed), 0);
+				car.transform.position = new Vector3 (car.transform.position.x + (Mathf.Cos (angle) * speed), 
+													car.transform.position.y + (Mathf.Sin (angle) * speed), 0);
 			}else{
-				car.transform.position = new Vector3 (car.transform.position.x - (Mathf.Cos (x) * speed),
-													car.transform.position.y - (Mathf.Sin (x) * speed), 0);
+				car.transform.position = new Vector3 (car.transform.position.x - (Mathf.Cos (angle) * speed),
+													car.transform.position.y - (Mathf.Sin (angle) * speed), 0);
 			}
 		} else {
 			dicekelik = false;
