@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // One class, so that the tests run one at a time: the game keeps its state in statics and PlayerPrefs.
-public class Jobs {
-	public Jobs () {
+public class GameTests {
+	public GameTests () {
 		PlayerPrefs.DeleteAll ();
 		Input.gyro.rotationRateUnbiased = new Vector3 (0, 0, 0);
 	}
